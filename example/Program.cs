@@ -59,7 +59,7 @@ public static class Program
 	{
 		Console.WriteLine("time {0:0.00} s, scene {1}", Time.time, Engine.scene);
 		Canvas hintCanvas = GameObject.Find("HintCanvas")?.GetComponent<Canvas>();
-		string texts = string.Join(" | ", Engine.objects.Where(thing => thing.name != "HintText" && thing.GetComponent<Text>() != null).Select(thing => thing.GetComponent<Text>().text));
+		string texts = string.Join(" | ", Engine.objects.Where(thing => thing.name != "HintText").Select(thing => thing.GetComponent<Text>()).Where(text => text != null).Select(text => text.text));
 		Console.WriteLine("  HUD: {0}", texts);
 		if (hintCanvas != null && hintCanvas.enabled)
 		{
@@ -69,10 +69,18 @@ public static class Program
 		Engine.played.Clear();
 		foreach (GameObject thing in Engine.objects.Where(thing => thing.activeSelf && thing.GetComponent<Text>() == null && thing.GetComponent<Canvas>() == null))
 		{
-			Vector3 ahead = thing.transform.rotation * Vector3.forward;
 			Animator animator = thing.GetComponent<Animator>();
 			string bools = animator == null ? "" : string.Join(" ", animator.bools.Select(pair => pair.Key + "=" + pair.Value));
-			Console.WriteLine("  {0} {1} heading {2:0} {3}", thing.name, thing.transform.position, MathF.Atan2(ahead.x, ahead.z) * 180f / MathF.PI, bools);
+			Console.WriteLine("  {0} {1} heading {2:0} {3}", thing.name, thing.transform.position, Program.Heading(thing.transform), bools);
 		}
+	}
+
+	/// <summary>
+	/// The degrees from +z to where the transform faces, clockwise seen from above.
+	/// </summary>
+	public static float Heading(Transform transform)
+	{
+		Vector3 ahead = transform.rotation * Vector3.forward;
+		return MathF.Atan2(ahead.x, ahead.z) * 180f / MathF.PI;
 	}
 }

@@ -22,12 +22,11 @@ public static class Scenes
 
 	private static void Level()
 	{
-		GameObject player = Scenes.Place("Player", 0f, 0f);
+		GameObject player = Scenes.Trigger("Player", 0f, 0f);
 		player.tag = "Player";
 		player.AddComponent<PlayerController>();
 		player.AddComponent<PlayerInventory>().Health = 100;
 		player.AddComponent<Rigidbody>();
-		player.AddComponent<Collider>();
 		Scenes.Child("guard_mesh", player, 0f).AddComponent<Animator>();
 		SwordSpawn swordSpawn = Scenes.Child("SwordSpawnPoint", player, 1.5f).AddComponent<SwordSpawn>();
 		swordSpawn.particles = Scenes.Child("Particles", player, 0f);
@@ -37,7 +36,7 @@ public static class Scenes
 		swordSpawn.flyingSword.AddComponent<WeaponDamage>();
 		swordSpawn.flyingSword.AddComponent<Collider>();
 
-		GameObject camera = Scenes.Place("Main Camera", 0f, -8f);
+		GameObject camera = new GameObject("Main Camera");
 		camera.transform.position = new Vector3(0f, 20f, -8f);
 		camera.AddComponent<CameraController>().target = player.transform;
 
@@ -62,16 +61,16 @@ public static class Scenes
 			new GameObject(name).AddComponent<Text>();
 		}
 
-		KeyPickup key = Scenes.Place("Key", 0f, 4f).AddComponent<KeyPickup>();
+		KeyPickup key = Scenes.Trigger("Key", 0f, 4f).AddComponent<KeyPickup>();
 		key.rotationspeed = 2f;
 		key.ShowHint = true;
-		Scenes.Place("Gold", 4f, 0f).AddComponent<GoldPickup>().Amount = 100;
-		Scenes.Place("Food", -4f, 0f).AddComponent<ItemPickup>().value = 100;
-		Scenes.Place("Potion", 0f, -4f).AddComponent<PotionPickup>().showHint = true;
-		Scenes.Place("Gate", 0f, 8f).AddComponent<OpenGate>().gameObject.AddComponent<Animator>();
-		Scenes.Place("Exit", -8f, -8f).AddComponent<ExitSpin>().playerTransform = player.transform;
+		Scenes.Trigger("Gold", 4f, 0f).AddComponent<GoldPickup>().Amount = 100;
+		Scenes.Trigger("Food", -4f, 0f).AddComponent<ItemPickup>().value = 100;
+		Scenes.Trigger("Potion", 0f, -4f).AddComponent<PotionPickup>().showHint = true;
+		Scenes.Trigger("Gate", 0f, 8f).AddComponent<OpenGate>().gameObject.AddComponent<Animator>();
+		Scenes.Trigger("Exit", -8f, -8f).AddComponent<ExitSpin>().playerTransform = player.transform;
 
-		GameObject spawner = Scenes.Place("GhostSpawner", 10f, 8f);
+		GameObject spawner = Scenes.Trigger("GhostSpawner", 10f, 8f);
 		spawner.AddComponent<DamageSpawn>();
 		SpawnGhosts spawnGhosts = spawner.AddComponent<SpawnGhosts>();
 		spawnGhosts.spawnLocation = Scenes.Child("GhostSpawnPoint", spawner, 1.5f).transform;
@@ -80,16 +79,22 @@ public static class Scenes
 		spawnGhosts.ghost.AddComponent<GhostMovement>().speed = 1.5f;
 		spawnGhosts.ghost.AddComponent<GhostAttack>().Damage = 10;
 		spawnGhosts.ghost.AddComponent<Collider>();
-		foreach (string name in new string[] { "Key", "Gold", "Food", "Potion", "Gate", "Exit", "GhostSpawner" })
-		{
-			GameObject.Find(name).AddComponent<Collider>();
-		}
 	}
 
 	private static GameObject Place(string name, float x, float z)
 	{
 		GameObject thing = new GameObject(name);
 		thing.transform.position = new Vector3(x, 0f, z);
+		return thing;
+	}
+
+	/// <summary>
+	/// A placed thing with a Collider, so that it meets the others.
+	/// </summary>
+	private static GameObject Trigger(string name, float x, float z)
+	{
+		GameObject thing = Scenes.Place(name, x, z);
+		thing.AddComponent<Collider>();
 		return thing;
 	}
 

@@ -42,7 +42,7 @@ public class JobTests
 		Input.axes["Vertical"] = -1f;
 		Input.axes["Horizontal"] = 1f;
 		JobTests.Run(0.5f);
-		Assert.Equal(120f, JobTests.Heading(JobTests.Player), 1);
+		Assert.Equal(120f, Program.Heading(JobTests.Player), 1);
 		Assert.Equal(3f, JobTests.Player.position.magnitude, 1);
 		Animator guard = GameObject.Find("guard_mesh").GetComponent<Animator>();
 		Assert.True(guard.GetBool("IsRunning"));
@@ -67,9 +67,9 @@ public class JobTests
 	public void KeySpinsAndIsPickedUpWithItsHint()
 	{
 		Transform key = Object.FindObjectOfType<KeyPickup>().transform;
-		float heading = JobTests.Heading(key);
+		float heading = Program.Heading(key);
 		Engine.Frame();
-		Assert.NotEqual(heading, JobTests.Heading(key));
+		Assert.NotEqual(heading, Program.Heading(key));
 		JobTests.Touch("Key");
 		Assert.Equal(1, JobTests.Inventory.Keys);
 		Assert.Equal("hint", Engine.played.Last().name);
@@ -168,7 +168,7 @@ public class JobTests
 	{
 		GhostMovement ghost = JobTests.GhostAt(3f, 0f);
 		Engine.Frame();
-		Assert.Equal(-90f, JobTests.Heading(ghost.transform), 1);
+		Assert.Equal(-90f, Program.Heading(ghost.transform), 1);
 		Assert.True(ghost.transform.position.x < 3f);
 		int health = JobTests.Inventory.Health;
 		ghost.transform.position = Vector3.zero;
@@ -255,7 +255,7 @@ public class JobTests
 		Assert.Equal(exit.ToString(), player.position.ToString());
 		Assert.Equal("exit", Engine.played.Last().name);
 		JobTests.Run(0.5f);
-		Assert.InRange(JobTests.Heading(player), 85f, 100f);
+		Assert.InRange(Program.Heading(player), 85f, 100f);
 		JobTests.Run(0.6f);
 		Assert.True(player == null);
 		Assert.Equal(Vector3.zero.ToString(), JobTests.Player.position.ToString());
@@ -293,12 +293,6 @@ public class JobTests
 		GhostMovement ghost = JobTests.Ghosts()[0];
 		ghost.transform.position = new Vector3(x, 0f, z);
 		return ghost;
-	}
-
-	private static float Heading(Transform transform)
-	{
-		Vector3 ahead = transform.rotation * Vector3.forward;
-		return System.MathF.Atan2(ahead.x, ahead.z) * 180f / System.MathF.PI;
 	}
 
 	private static Transform Player

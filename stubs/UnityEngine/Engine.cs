@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -98,7 +99,7 @@ namespace UnityEngine
 		/// </summary>
 		private static void Touch()
 		{
-			List<Collider> colliders = Engine.Live().FindAll(component => component is Collider).ConvertAll(component => (Collider)component);
+			List<Collider> colliders = Engine.Live().OfType<Collider>().ToList();
 			HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
@@ -234,7 +235,7 @@ namespace UnityEngine
 		/// </summary>
 		public static Collider[] OverlapSphere(Vector3 position, float radius)
 		{
-			return Engine.Live().FindAll(component => component is Collider collider && Physics.Meet(collider, position, radius)).ConvertAll(component => (Collider)component).ToArray();
+			return Engine.Live().OfType<Collider>().Where(collider => Physics.Meet(collider, position, radius)).ToArray();
 		}
 
 		internal static bool Meet(Collider collider, Vector3 position, float radius)
