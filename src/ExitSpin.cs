@@ -22,7 +22,7 @@ public class ExitSpin : MonoBehaviour
 		if (this.isSpinning)
 		{
 			this.playerTransform.Rotate(0f, this.SpinRate * Time.deltaTime, 0f);
-			if (Time.time >= this.timeToSpin)
+			if (Time.time >= this.endOfSpin)
 			{
 				this.isSpinning = false;
 				// The player is destroyed before scene index 1 loads.
@@ -37,9 +37,8 @@ public class ExitSpin : MonoBehaviour
 		// Snaps the player onto the exit before the spin starts.
 		this.playerTransform.position = base.transform.position;
 		this.isSpinning = true;
-		// timeToSpin begins as a duration and becomes an absolute end time, e.g. 1 at Time.time 10
-		// becomes 11.
-		this.timeToSpin = Time.time + this.timeToSpin;
+		// The spin ends timeToSpin seconds after the latest entry, e.g. 1 at Time.time 10 ends at 11.
+		this.endOfSpin = Time.time + this.timeToSpin;
 	}
 
 	public Transform playerTransform;
@@ -49,6 +48,8 @@ public class ExitSpin : MonoBehaviour
 	public float timeToSpin = 1f;
 
 	private bool isSpinning;
+
+	private float endOfSpin;
 
 	private SoundEffectManager sound;
 }

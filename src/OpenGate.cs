@@ -11,10 +11,11 @@ public class OpenGate : MonoBehaviour
 
 	private void OnTriggerEnter(Collider triggeringEntity)
 	{
-		// Opens only for a player holding a key; each entry spends one key, and the animator bool
-		// drives the opening.
-		if (triggeringEntity.tag == "Player" && this.inventory.HasKey())
+		// Opens once, only for a player holding a key; that entry spends one key, and the animator
+		// bool drives the opening.
+		if (triggeringEntity.tag == "Player" && this.inventory.HasKey() && !this.isOpen)
 		{
+			this.isOpen = true;
 			this.inventory.ConsumeKey();
 			this.sounds.PlayEffect(SoundEffectManager.SoundEffects.OpenGate);
 			this.animator.SetBool("isOpening", true);

@@ -19,8 +19,8 @@ public class SwordSpawn : MonoBehaviour
 		{
 			this.SpawnFlyingSword();
 		}
-		// Fire2 has no cooldown. Holding it uses one potion per frame until HasPotion is false.
-		if (Input.GetButton("Fire2") && this.inventory.HasPotion())
+		// Each press of Fire2 casts once and spends one potion, if HasPotion is true.
+		if (Input.GetButtonDown("Fire2") && this.inventory.HasPotion())
 		{
 			this.UseMagic();
 		}

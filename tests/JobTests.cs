@@ -89,6 +89,11 @@ public class JobTests
 		Assert.True(gate.GetBool("isOpening"));
 		Assert.Equal(0, JobTests.Inventory.Keys);
 		Assert.Equal("openGate", Engine.played.Last().name);
+		JobTests.Inventory.Keys = 1;
+		JobTests.Player.position = Vector3.zero;
+		Engine.Frame();
+		JobTests.Touch("Gate");
+		Assert.Equal(1, JobTests.Inventory.Keys);
 	}
 
 	[Fact]
@@ -210,10 +215,13 @@ public class JobTests
 		Engine.Frame();
 		Assert.False(ghost == null);
 		Assert.Null(GameObject.Find("Particles"));
-		JobTests.Inventory.Potions = 1;
+		Input.buttons.Clear();
 		Engine.Frame();
+		JobTests.Inventory.Potions = 2;
+		Input.buttons.Add("Fire2");
+		JobTests.Run(0.1f);
 		Assert.True(ghost == null);
-		Assert.Equal(0, JobTests.Inventory.Potions);
+		Assert.Equal(1, JobTests.Inventory.Potions);
 		Assert.Equal("spell", Engine.played.Last().name);
 		Assert.NotNull(GameObject.Find("Particles"));
 		JobTests.Run(2f);
@@ -256,7 +264,10 @@ public class JobTests
 		Assert.Equal("exit", Engine.played.Last().name);
 		JobTests.Run(0.5f);
 		Assert.InRange(Program.Heading(player), 85f, 100f);
-		JobTests.Run(0.6f);
+		player.position = Vector3.zero;
+		Engine.Frame();
+		JobTests.Touch("Exit");
+		JobTests.Run(1.1f);
 		Assert.True(player == null);
 		Assert.Equal(Vector3.zero.ToString(), JobTests.Player.position.ToString());
 	}

@@ -40,6 +40,8 @@ namespace UnityEngine
 				}
 			}
 			Engine.SendAll("LateUpdate");
+			Input.held.Clear();
+			Input.held.UnionWith(Input.buttons);
 			foreach (GameObject gameObject in Engine.doomed)
 			{
 				gameObject.gone = true;
@@ -200,9 +202,22 @@ namespace UnityEngine
 			return Input.buttons.Contains(buttonName);
 		}
 
+		/// <summary>
+		/// The button is held in this frame and was not in the last.
+		/// </summary>
+		public static bool GetButtonDown(string buttonName)
+		{
+			return Input.buttons.Contains(buttonName) && !Input.held.Contains(buttonName);
+		}
+
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		public static readonly HashSet<string> buttons = new HashSet<string>();
+
+		/// <summary>
+		/// The buttons held in the last frame.
+		/// </summary>
+		internal static readonly HashSet<string> held = new HashSet<string>();
 	}
 
 	public static class Application
