@@ -13,8 +13,8 @@ public class CameraController : MonoBehaviour
 		{
 			// The goal sits at height 20 and 8 units behind the target on z, and the Lerp eases
 			// toward it instead of snapping.
-			Vector3 vector = new Vector3(this.target.position.x, this.offset, this.target.position.z - 8f);
-			base.transform.position = Vector3.Lerp(base.transform.position, vector, this.smoothing * Time.deltaTime);
+			Vector3 goal = new Vector3(this.target.position.x, this.offset, this.target.position.z - 8f);
+			base.transform.position = Vector3.Lerp(base.transform.position, goal, this.smoothing * Time.deltaTime);
 		}
 	}
 

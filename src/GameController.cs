@@ -12,7 +12,7 @@ public class GameController : MonoBehaviour
 	private void Update()
 	{
 		// Decay runs only while health is above zero.
-		if (!this.GameOver())
+		if (!this.IsGameOver())
 		{
 			this.HealthDecay();
 			return;
@@ -31,7 +31,7 @@ public class GameController : MonoBehaviour
 		}
 	}
 
-	private bool GameOver()
+	private bool IsGameOver()
 	{
 		return this.inventory.Health <= 0;
 	}

@@ -32,12 +32,12 @@ public class SwordSpawn : MonoBehaviour
 		this.PlaySoundEffect();
 		float radius = 5f;
 		// Destroys every Enemy-tagged collider within 5 units of the player.
-		Collider[] array = Physics.OverlapSphere(this.playerTransform.position, radius);
-		for (int i = 0; i < array.Length; i++)
+		Collider[] colliders = Physics.OverlapSphere(this.playerTransform.position, radius);
+		for (int i = 0; i < colliders.Length; i++)
 		{
-			if (array[i].CompareTag("Enemy"))
+			if (colliders[i].CompareTag("Enemy"))
 			{
-				Object.Destroy(array[i].gameObject);
+				Object.Destroy(colliders[i].gameObject);
 			}
 		}
 		this.inventory.ConsumePotion();
