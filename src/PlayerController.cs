@@ -88,8 +88,7 @@ public class PlayerController : MonoBehaviour
 	private void Animate(float h, float v)
 	{
 		// The running animation plays on any non-zero input, even when Move matched no heading.
-		bool value = h != 0f || v != 0f;
-		this.anim.SetBool("IsRunning", value);
+		this.anim.SetBool("IsRunning", h != 0f || v != 0f);
 	}
 
 	private Rigidbody rb;

@@ -53,8 +53,7 @@ public class SwordSpawn : MonoBehaviour
 
 	private void SpawnFlyingSword()
 	{
-		Quaternion rotation = base.transform.rotation;
-		Object.Instantiate<GameObject>(this.flyingSword, this.swordSpawn.transform.position, rotation);
+		Object.Instantiate<GameObject>(this.flyingSword, this.swordSpawn.transform.position, base.transform.rotation);
 		this.nextFireTime = Time.time + this.rateOfFire;
 	}
 
