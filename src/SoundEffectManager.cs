@@ -11,7 +11,7 @@ public class SoundEffectManager : MonoBehaviour
 	/// A single AudioSource serves all effects. The clip is set first, and Play is called only when
 	/// nothing is playing.
 	/// </summary>
-	public void PlayEffect(SoundEffectManager.SoundEffects clipEnum = SoundEffectManager.SoundEffects.PickupKey)
+	public void PlayEffect(SoundEffects clipEnum = SoundEffects.PickupKey)
 	{
 		this.SelectClip(clipEnum);
 		if (!this.audioSource.isPlaying)
@@ -24,41 +24,41 @@ public class SoundEffectManager : MonoBehaviour
 	/// Each enum value has exactly one branch. A new member needs its own branch, or the previous
 	/// clip stays selected.
 	/// </summary>
-	private void SelectClip(SoundEffectManager.SoundEffects clipEnum)
+	private void SelectClip(SoundEffects clipEnum)
 	{
-		if (clipEnum == SoundEffectManager.SoundEffects.PickupKey)
+		if (clipEnum == SoundEffects.PickupKey)
 		{
 			this.audioSource.clip = this.keyPickup;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.OpenGate)
+		if (clipEnum == SoundEffects.OpenGate)
 		{
 			this.audioSource.clip = this.openGate;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.PickupCoins)
+		if (clipEnum == SoundEffects.PickupCoins)
 		{
 			this.audioSource.clip = this.coinPickup;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.PlayerHurt)
+		if (clipEnum == SoundEffects.PlayerHurt)
 		{
 			this.audioSource.clip = this.playerHurt;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.GhostHurt)
+		if (clipEnum == SoundEffects.GhostHurt)
 		{
 			this.audioSource.clip = this.ghostHurt;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.Exit)
+		if (clipEnum == SoundEffects.Exit)
 		{
 			this.audioSource.clip = this.exit;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.Welcome)
+		if (clipEnum == SoundEffects.Welcome)
 		{
 			this.audioSource.clip = this.welcome;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.Hint)
+		if (clipEnum == SoundEffects.Hint)
 		{
 			this.audioSource.clip = this.hint;
 		}
-		if (clipEnum == SoundEffectManager.SoundEffects.Spell)
+		if (clipEnum == SoundEffects.Spell)
 		{
 			this.audioSource.clip = this.spell;
 		}
