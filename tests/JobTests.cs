@@ -82,17 +82,13 @@ public class JobTests
 		Animator gate = JobTests.Touch("Gate").GetComponent<Animator>();
 		Assert.False(gate.GetBool("isOpening"));
 		Assert.Empty(Engine.played.Skip(1));
-		JobTests.Player.position = Vector3.zero;
-		Engine.Frame();
 		JobTests.Inventory.Keys = 1;
-		JobTests.Touch("Gate");
+		JobTests.TouchAgain("Gate");
 		Assert.True(gate.GetBool("isOpening"));
 		Assert.Equal(0, JobTests.Inventory.Keys);
 		Assert.Equal("openGate", Engine.played.Last().name);
 		JobTests.Inventory.Keys = 1;
-		JobTests.Player.position = Vector3.zero;
-		Engine.Frame();
-		JobTests.Touch("Gate");
+		JobTests.TouchAgain("Gate");
 		Assert.Equal(1, JobTests.Inventory.Keys);
 	}
 
@@ -264,9 +260,7 @@ public class JobTests
 		Assert.Equal("exit", Engine.played.Last().name);
 		JobTests.Run(0.5f);
 		Assert.InRange(Program.Heading(player), 85f, 100f);
-		player.position = Vector3.zero;
-		Engine.Frame();
-		JobTests.Touch("Exit");
+		JobTests.TouchAgain("Exit");
 		JobTests.Run(1.1f);
 		Assert.True(player == null);
 		Assert.Equal(Vector3.zero.ToString(), JobTests.Player.position.ToString());
@@ -289,6 +283,16 @@ public class JobTests
 		JobTests.Player.position = thing.transform.position;
 		Engine.Frame();
 		return thing;
+	}
+
+	/// <summary>
+	/// Steps the player back to the start for a frame, then onto the named thing again.
+	/// </summary>
+	private static void TouchAgain(string name)
+	{
+		JobTests.Player.position = Vector3.zero;
+		Engine.Frame();
+		JobTests.Touch(name);
 	}
 
 	private static GhostMovement[] Ghosts()
